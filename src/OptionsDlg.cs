@@ -14,7 +14,7 @@ public class OptionsDlg : Dialog
     public override void Initialize()
     {
         base.Initialize();
-        _DialogName = DialogName.Options;
+        _DialogName = DialogName.Settings;
     }
 
     public override void Show()

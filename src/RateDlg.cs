@@ -15,8 +15,7 @@ public class RateDlg : Dialog
     public override void Initialize()
     {
         base.Initialize();
-        // Registers under the ResetGame dialog name.
-        _DialogName = DialogName.ResetGame;
+        _DialogName = DialogName.Rate;
     }
 
     public override void Show()
