@@ -38,13 +38,12 @@ public class CollectionDlg : Dialog
         Setup();
         SetupNextPrev();
 
-        // Subscribes only while bonus levels are still locked; the flag is cleared right after and
-        // recomputed by Setup, which ran above.
+        // Subscribes and offers the unlock only while bonus levels are still locked, as Setup,
+        // which ran above, left the flag.
         if (!Options.UnlockBonusLevels)
             StoreKit.OnPurchaseSuccess += OnPurchaseSuccess;
 
-        Options.UnlockBonusLevels = false;
-        _UnlockBtn.gameObject.active = false;
+        _UnlockBtn.gameObject.active = !Options.UnlockBonusLevels;
     }
 
     public override void Hide()
@@ -69,8 +68,8 @@ public class CollectionDlg : Dialog
         bool unlock = Options.UnlockBonusLevels;
         bool unlockAll = true;
 
-        // The bonus collection always reads the first world record of the active profile.
-        WorldRecord worldRecord = Profiles.Active.Table[0];
+        // The bonus collection reads the bonus world's record of the active profile.
+        WorldRecord worldRecord = Profiles.Active.Table[(int)WorldType.Bonus];
 
         for (int i = 0; i < _Buttons.Length; ++i)
         {
@@ -123,14 +122,15 @@ public class CollectionDlg : Dialog
     }
 
     /// <summary>
-    /// Rebuilds the buttons for the new purchase and stops listening, since the purchase happens
-    /// only once.
+    /// Records the purchase, rebuilds the buttons for it and stops listening, since the purchase
+    /// happens only once.
     /// </summary>
     private void OnPurchaseSuccess(ProductName name)
     {
         if (_Visible && name == ProductName.UnlockBonusLevels)
         {
             StoreKit.OnPurchaseSuccess -= OnPurchaseSuccess;
+            Options.UnlockBonusLevels = true;
             Setup();
         }
     }
@@ -221,9 +221,9 @@ public class CollectionDlg : Dialog
         _ScrollList     = (UIScrollList)GameObject.Find(root + "ScrollList" ).GetComponent(typeof(UIScrollList));
         _ScrollList.AddItemSnappedDelegate(OnItemSnapped);
 
-        // Buttons are sized from the dungeon world's level count, while the loop below fills 4
+        // Buttons are sized from the bonus world's level count, which the loop below fills: 4
         // pages × 3 shelves = 12 of them.
-        int levels = WorldDesc.LevelsPerWorld[(int)WorldType.Dungeon];
+        int levels = WorldDesc.LevelsPerWorld[(int)WorldType.Bonus];
         _Buttons = new LevelButton[levels];
 
         // The loop fills 4 × 3 × 3 = 36 big items, which must fit within the BonusType count.

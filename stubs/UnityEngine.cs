@@ -106,11 +106,6 @@ namespace UnityEngine
             get { return gameObject.transform; }
         }
 
-        public Component GetComponent(Type type)
-        {
-            return gameObject.GetComponent(type);
-        }
-
         public Component[] GetComponentsInChildren(Type type)
         {
             return gameObject.GetComponentsInChildren(type);

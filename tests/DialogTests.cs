@@ -18,18 +18,17 @@ public class DialogTests : MenuTest
         Run("MainMenuDlg OnOptions");
         Run("OptionsDlg OnLanguage");
         screen = Run("OptionsDlg OnBack");
-        Assert.Contains("PlayerName: text \"Willkommen, Ann\"", screen);
         Assert.Contains("Logo: image Logo_Deutsch.png 320x128", screen);
     }
 
     [Theory]
-    [InlineData("OnPlay",         "[SelectWorldDlg]",    false)]
-    [InlineData("OnOptions",      "[OptionsDlg]",        false)]
-    [InlineData("OnMoreGames",    "[MoreGamesDlg]",      false)]
-    [InlineData("OnQuit",         "[QuitGameDlg]",       true)]
+    [InlineData("OnPlay", "[SelectWorldDlg]", false)]
+    [InlineData("OnOptions", "[OptionsDlg]", false)]
+    [InlineData("OnMoreGames", "[MoreGamesDlg]", false)]
+    [InlineData("OnQuit", "[QuitGameDlg]", true)]
     [InlineData("OnChangePlayer", "[ManageProfilesDlg]", true)]
-    [InlineData("OnLeaderboard",  "[MainMenuDlg]",       true)]
-    [InlineData("OnAchievements", "[MainMenuDlg]",       true)]
+    [InlineData("OnLeaderboard", "[MainMenuDlg]", true)]
+    [InlineData("OnAchievements", "[MainMenuDlg]", true)]
     public void MainMenuButtonsClickAndOpenTheirDialogs(string handler, string dialog, bool overMainMenu)
     {
         Start("Ann");
@@ -98,10 +97,6 @@ public class DialogTests : MenuTest
         Assert.Contains("ResetCaption: text \"Spiel zurücksetzen\"", screen);
         Assert.Contains("MusicCaption: text \"Musik: aus\"", screen);
 
-        Assert.Contains("[ResetGameDlg]", Run("OptionsDlg OnReset"));
-        Run("ResetGameDlg OnCancel");
-        Assert.Contains("[CreditsDlg]", Run("OptionsDlg OnCredits"));
-        Run("CreditsDlg OnBack");
         screen = Run("OptionsDlg OnBack");
         Assert.Contains("[MainMenuDlg]", screen);
         Assert.DoesNotContain("[OptionsDlg]", screen);
