@@ -37,7 +37,7 @@ public class CollectionTests : MenuTest
         Assert.Contains("Page_4/Shelf_3/LevelBtn/Btn: button OnLevel_12\n", screen);
         Assert.DoesNotContain("BuyBtn", screen);
 
-        Run("CollectionDlg OnBack");
+        Assert.Contains("[SelectWorldDlg]", Run("CollectionDlg OnBack"));
         screen = Run("SelectWorldDlg OnBonus");
         Assert.Contains("Page_4/Shelf_3/LevelBtn/Btn: button OnLevel_12\n", screen);
         Assert.DoesNotContain("BuyBtn", screen);

@@ -181,7 +181,7 @@ public class DialogTests : MenuTest
         Assert.Equal(WorldType.Cave, Profiles.Active.SelectedWorld);
         Run("SelectLevelDlg OnBack");
         Assert.Contains("[PurchaseDlg]", Run("SelectWorldDlg OnDungeon"));
-        Run("PurchaseDlg OnCancel");
+        Assert.Contains("[SelectWorldDlg]", Run("PurchaseDlg OnCancel"));
         Assert.Contains("[MainMenuDlg]", Run("SelectWorldDlg OnBack"));
     }
 

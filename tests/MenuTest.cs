@@ -24,7 +24,7 @@ public class MenuTest
         FieldInfo profiles = typeof(Profiles).GetField("_Profiles", BindingFlags.NonPublic | BindingFlags.Static);
         ((List<Profile>)profiles.GetValue(null)).Clear();
         foreach (string player in players)
-            Profiles.Active = Profiles.Add(player);
+            Profiles.Add(player);
         if (players.Length > 0)
             Profiles.Active = Profiles.Get(0);
 
