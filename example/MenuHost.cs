@@ -52,7 +52,7 @@ public class MenuHost
         }
 
         GameObject selectLevel = GameObject.Find("MenuAPI/SelectLevelDlg");
-        for (int level = 1; level <= 15; ++level)
+        for (int level = 1; level <= WorldDesc.LevelsPerWorld[(int)WorldType.Cave]; ++level)
             Add(selectLevel, "Level_" + level, typeof(LevelButton), (Dialog)selectLevel.GetComponent(typeof(Dialog)));
 
         _Root.SendMessage("Start");
